@@ -1,0 +1,215 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+
+/// <summary>
+/// Hotbar inventory whose parallel arrays are indexed by slot; contents holds an item ID per slot,
+/// with 0 meaning empty.
+/// </summary>
+public class Inventory : MonoBehaviour
+{
+    /// <summary>
+    /// Not sized in Start, so its length must be set in the Inspector to at least slots.Length or
+    /// pickups index past its end.
+    /// </summary>
+    public bool[] IsFull;
+    public bool[] IsEquipped;
+    public GameObject[] slots;
+
+
+    public Text[] SlotNums;
+    public int[] contents;
+    public int[] amountPerSlot;
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        // These arrays are rebuilt here, so any values set in the Inspector are discarded and
+        // every slot starts empty with amount 0.
+        IsEquipped = new bool[slots.Length];
+        contents = new int[slots.Length];
+        amountPerSlot = new int[slots.Length];
+        SlotNums = new Text[slots.Length];
+        for (int i = 0; i < SlotNums.Length; i++)
+        {
+            // Each slot object needs a Text child, or the Update loop below throws on a null
+            // entry.
+            SlotNums[i] = slots[i].GetComponentInChildren<Text>();
+        }
+
+        // Base damage values read by ItemSource when comparing against each object's damage
+        // threshold.
+        PlayerStats.PlayerRockDamage = 1;
+        PlayerStats.PlayerTreeDamage = 3;
+        PlayerStats.PlayerEnemyDamage = 5;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        for (int i = 0; i < SlotNums.Length; i++)
+        {
+            // Rewritten every frame, so counts changed by pickups show up on the next frame
+            // without an explicit refresh.
+            SlotNums[i].text = amountPerSlot[i].ToString();
+        }
+
+        #region Selected Slot Color Managment
+        // Each number key equips one slot and clears the rest; the hard-coded indices 0 to 7
+        // require at least eight slots.
+        if (Input.GetKeyDown(KeyCode.Alpha1))
+        {
+            // Color takes components in the 0 to 1 range, so 200f and 255f both clamp to full
+            // white.
+            slots[0].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+
+            slots[7].GetComponent<Slot>().IsEquipped = false;
+            slots[6].GetComponent<Slot>().IsEquipped = false;
+            slots[5].GetComponent<Slot>().IsEquipped = false;
+            slots[1].GetComponent<Slot>().IsEquipped = false;
+            slots[2].GetComponent<Slot>().IsEquipped = false;
+            slots[3].GetComponent<Slot>().IsEquipped = false;
+            slots[4].GetComponent<Slot>().IsEquipped = false;
+            slots[0].GetComponent<Slot>().IsEquipped = true;
+
+            // Only slots from two past the selected one onward are reset, so the slot just before
+            // and the slot just after keep whatever color they had.
+            for (int i = 2; i < slots.Length; i++)
+            {
+                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+            }
+        }
+        if (Input.GetKeyDown(KeyCode.Alpha2))
+        {
+            slots[1].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+
+            slots[7].GetComponent<Slot>().IsEquipped = false;
+            slots[6].GetComponent<Slot>().IsEquipped = false;
+            slots[5].GetComponent<Slot>().IsEquipped = false;
+            slots[1].GetComponent<Slot>().IsEquipped = true;
+            slots[2].GetComponent<Slot>().IsEquipped = false;
+            slots[3].GetComponent<Slot>().IsEquipped = false;
+            slots[4].GetComponent<Slot>().IsEquipped= false;
+            slots[0].GetComponent<Slot>().IsEquipped = false;
+
+            for (int i = 3; i < slots.Length; i++)
+            {
+                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+            }
+        }
+        if (Input.GetKeyDown(KeyCode.Alpha3))
+        {
+            slots[2].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+
+            slots[7].GetComponent<Slot>().IsEquipped = false;
+            slots[6].GetComponent<Slot>().IsEquipped = false;
+            slots[5].GetComponent<Slot>().IsEquipped = false;
+            slots[1].GetComponent<Slot>().IsEquipped = false;
+            slots[2].GetComponent<Slot>().IsEquipped = true;
+            slots[3].GetComponent<Slot>().IsEquipped = false;
+            slots[4].GetComponent<Slot>().IsEquipped = false;
+            slots[0].GetComponent<Slot>().IsEquipped = false;
+
+            for (int i = 4; i < slots.Length; i++)
+            {
+                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+            }
+        }
+        if (Input.GetKeyDown(KeyCode.Alpha4))
+        {
+            slots[3].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+
+            slots[7].GetComponent<Slot>().IsEquipped = false;
+            slots[6].GetComponent<Slot>().IsEquipped = false;
+            slots[5].GetComponent<Slot>().IsEquipped = false;
+            slots[1].GetComponent<Slot>().IsEquipped = false;
+            slots[2].GetComponent<Slot>().IsEquipped = false;
+            slots[3].GetComponent<Slot>().IsEquipped = true;
+            slots[4].GetComponent<Slot>().IsEquipped = false;
+            slots[0].GetComponent<Slot>().IsEquipped = false;
+
+            for (int i = 5; i < slots.Length; i++)
+            {
+                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+            }
+        }
+        if (Input.GetKeyDown(KeyCode.Alpha5))
+        {
+            slots[4].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+
+            slots[7].GetComponent<Slot>().IsEquipped = false;
+            slots[6].GetComponent<Slot>().IsEquipped = false;
+            slots[5].GetComponent<Slot>().IsEquipped = false;
+            slots[1].GetComponent<Slot>().IsEquipped = false;
+            slots[2].GetComponent<Slot>().IsEquipped = false;
+            slots[3].GetComponent<Slot>().IsEquipped = false;
+            slots[4].GetComponent<Slot>().IsEquipped = true;
+            slots[0].GetComponent<Slot>().IsEquipped = false;
+
+            for (int i = 6; i < slots.Length; i++)
+            {
+                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+            }
+        }
+        if (Input.GetKeyDown(KeyCode.Alpha6))
+        {
+            slots[5].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+
+            slots[7].GetComponent<Slot>().IsEquipped = false;
+            slots[6].GetComponent<Slot>().IsEquipped = false;
+            slots[5].GetComponent<Slot>().IsEquipped = true;
+            slots[1].GetComponent<Slot>().IsEquipped = false;
+            slots[2].GetComponent<Slot>().IsEquipped = false;
+            slots[3].GetComponent<Slot>().IsEquipped = false;
+            slots[4].GetComponent<Slot>().IsEquipped = false;
+            slots[0].GetComponent<Slot>().IsEquipped = false;
+
+            for (int i = 7; i < slots.Length; i++)
+            {
+                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+            }
+        }
+        if (Input.GetKeyDown(KeyCode.Alpha7))
+        {
+            slots[6].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+
+            slots[7].GetComponent<Slot>().IsEquipped = false;
+            slots[6].GetComponent<Slot>().IsEquipped = true;
+            slots[5].GetComponent<Slot>().IsEquipped = false;
+            slots[1].GetComponent<Slot>().IsEquipped = false;
+            slots[2].GetComponent<Slot>().IsEquipped = false;
+            slots[3].GetComponent<Slot>().IsEquipped = false;
+            slots[4].GetComponent<Slot>().IsEquipped = false;
+            slots[0].GetComponent<Slot>().IsEquipped = false;
+
+            // Same start index as the Alpha6 branch, so with eight slots only slots[7] is reset
+            // here.
+            for (int i = 7; i < slots.Length; i++)
+            {
+                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+            }
+        }
+        if (Input.GetKeyDown(KeyCode.Alpha8))
+        {
+            // This highlights slots[5] while the equipped flag below goes to slots[7].
+            slots[5].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+
+            slots[7].GetComponent<Slot>().IsEquipped = true;
+            slots[6].GetComponent<Slot>().IsEquipped = false;
+            slots[5].GetComponent<Slot>().IsEquipped = false;
+            slots[1].GetComponent<Slot>().IsEquipped = false;
+            slots[2].GetComponent<Slot>().IsEquipped = false;
+            slots[3].GetComponent<Slot>().IsEquipped = false;
+            slots[4].GetComponent<Slot>().IsEquipped = false;
+            slots[0].GetComponent<Slot>().IsEquipped = false;
+
+            for (int i = 7; i < slots.Length; i++)
+            {
+                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+            }
+        }
+        #endregion
+    }
+}

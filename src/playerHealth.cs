@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class playerHealth : MonoBehaviour
+{
+    float currentHeath;
+    public float MaxHealth;
+    Animator Anim;
+    public Text HP;
+    // Start is called before the first frame update
+    void Start()
+    {
+        currentHeath = MaxHealth;
+        Anim = GetComponentInChildren<Animator>();
+    }
+
+   public void TakeDamage(float amount) {
+        currentHeath -= amount;
+        // Further hits at zero or below trigger Die again.
+        if (currentHeath <= 0) {
+            Die();
+        }
+    }
+    void Die() {
+        Anim.SetTrigger("Die");
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Format "#.0" shows 75.34 as "75.3" and 0.5 as ".5".
+        HP.text = currentHeath.ToString("#.0");
+    }
+}
