@@ -44,15 +44,10 @@ public class AnimControl : MonoBehaviour
             Anim.SetBool("IsRunning", false);
         }
 
-        // This overwrites the result of the X check, so sideways-only input ends up with IsRunning
-        // false.
+        // Only sets, so either axis keeps the player running.
         if (FP.inputY > 0.01 || FP.inputY < -0.01)
         {
             Anim.SetBool("IsRunning", true);
-        }
-        else
-        {
-            Anim.SetBool("IsRunning", false);
         }
 
         if (Input.GetMouseButtonDown(0) && attackCooldown <= 0)

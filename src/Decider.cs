@@ -72,17 +72,19 @@ public class Decider : MonoBehaviour
         }
         Size = 0;
         WaterLevel = 0;
+        IsPlanet = HasAtmos = HasWater = IsBreathable = IsInhabited = false;
+        MG.IsUsingTides = false;
         RenderSettings.skybox = NoAtmos[Random.Range(0, NoAtmos.Length)];
     }
 
     /// <summary>
-    /// The attribute flags are only ever set to true here, so values from an earlier Decide carry
-    /// over unless they are cleared elsewhere.
+    /// The attribute flags are only ever set to true here; Clear resets them between planets.
     /// </summary>
     public void Decide()
     {
         if (planetType == PlanetTypes.Lush || planetType == PlanetTypes.Exotic || planetType == PlanetTypes.Radiated) {
             HasWater = true;
+            WaterLevel = Random.Range(WaterLevelRange.x, WaterLevelRange.y);
         }
 
         if (planetType == PlanetTypes.Lush || planetType == PlanetTypes.Arid)

@@ -9,10 +9,6 @@ using TMPro;
 /// </summary>
 public class Inventory : MonoBehaviour
 {
-    /// <summary>
-    /// Not sized in Start, so its length must be set in the Inspector to at least slots.Length or
-    /// pickups index past its end.
-    /// </summary>
     public bool[] IsFull;
     public bool[] IsEquipped;
     public GameObject[] slots;
@@ -28,6 +24,7 @@ public class Inventory : MonoBehaviour
     {
         // These arrays are rebuilt here, so any values set in the Inspector are discarded and
         // every slot starts empty with amount 0.
+        IsFull = new bool[slots.Length];
         IsEquipped = new bool[slots.Length];
         contents = new int[slots.Length];
         amountPerSlot = new int[slots.Length];
@@ -61,9 +58,9 @@ public class Inventory : MonoBehaviour
         // require at least eight slots.
         if (Input.GetKeyDown(KeyCode.Alpha1))
         {
-            // Color takes components in the 0 to 1 range, so 200f and 255f both clamp to full
+            // Color32 takes components in the 0 to 255 range; the selected slot is grey, the rest
             // white.
-            slots[0].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+            slots[0].GetComponent<Image>().color = new Color32(200, 200, 200, 255);
 
             slots[7].GetComponent<Slot>().IsEquipped = false;
             slots[6].GetComponent<Slot>().IsEquipped = false;
@@ -74,16 +71,14 @@ public class Inventory : MonoBehaviour
             slots[4].GetComponent<Slot>().IsEquipped = false;
             slots[0].GetComponent<Slot>().IsEquipped = true;
 
-            // Only slots from two past the selected one onward are reset, so the slot just before
-            // and the slot just after keep whatever color they had.
-            for (int i = 2; i < slots.Length; i++)
+            for (int i = 0; i < slots.Length; i++)
             {
-                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+                if (i != 0) slots[i].GetComponent<Image>().color = Color.white;
             }
         }
         if (Input.GetKeyDown(KeyCode.Alpha2))
         {
-            slots[1].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+            slots[1].GetComponent<Image>().color = new Color32(200, 200, 200, 255);
 
             slots[7].GetComponent<Slot>().IsEquipped = false;
             slots[6].GetComponent<Slot>().IsEquipped = false;
@@ -94,14 +89,14 @@ public class Inventory : MonoBehaviour
             slots[4].GetComponent<Slot>().IsEquipped= false;
             slots[0].GetComponent<Slot>().IsEquipped = false;
 
-            for (int i = 3; i < slots.Length; i++)
+            for (int i = 0; i < slots.Length; i++)
             {
-                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+                if (i != 1) slots[i].GetComponent<Image>().color = Color.white;
             }
         }
         if (Input.GetKeyDown(KeyCode.Alpha3))
         {
-            slots[2].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+            slots[2].GetComponent<Image>().color = new Color32(200, 200, 200, 255);
 
             slots[7].GetComponent<Slot>().IsEquipped = false;
             slots[6].GetComponent<Slot>().IsEquipped = false;
@@ -112,14 +107,14 @@ public class Inventory : MonoBehaviour
             slots[4].GetComponent<Slot>().IsEquipped = false;
             slots[0].GetComponent<Slot>().IsEquipped = false;
 
-            for (int i = 4; i < slots.Length; i++)
+            for (int i = 0; i < slots.Length; i++)
             {
-                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+                if (i != 2) slots[i].GetComponent<Image>().color = Color.white;
             }
         }
         if (Input.GetKeyDown(KeyCode.Alpha4))
         {
-            slots[3].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+            slots[3].GetComponent<Image>().color = new Color32(200, 200, 200, 255);
 
             slots[7].GetComponent<Slot>().IsEquipped = false;
             slots[6].GetComponent<Slot>().IsEquipped = false;
@@ -130,14 +125,14 @@ public class Inventory : MonoBehaviour
             slots[4].GetComponent<Slot>().IsEquipped = false;
             slots[0].GetComponent<Slot>().IsEquipped = false;
 
-            for (int i = 5; i < slots.Length; i++)
+            for (int i = 0; i < slots.Length; i++)
             {
-                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+                if (i != 3) slots[i].GetComponent<Image>().color = Color.white;
             }
         }
         if (Input.GetKeyDown(KeyCode.Alpha5))
         {
-            slots[4].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+            slots[4].GetComponent<Image>().color = new Color32(200, 200, 200, 255);
 
             slots[7].GetComponent<Slot>().IsEquipped = false;
             slots[6].GetComponent<Slot>().IsEquipped = false;
@@ -148,14 +143,14 @@ public class Inventory : MonoBehaviour
             slots[4].GetComponent<Slot>().IsEquipped = true;
             slots[0].GetComponent<Slot>().IsEquipped = false;
 
-            for (int i = 6; i < slots.Length; i++)
+            for (int i = 0; i < slots.Length; i++)
             {
-                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+                if (i != 4) slots[i].GetComponent<Image>().color = Color.white;
             }
         }
         if (Input.GetKeyDown(KeyCode.Alpha6))
         {
-            slots[5].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+            slots[5].GetComponent<Image>().color = new Color32(200, 200, 200, 255);
 
             slots[7].GetComponent<Slot>().IsEquipped = false;
             slots[6].GetComponent<Slot>().IsEquipped = false;
@@ -166,14 +161,14 @@ public class Inventory : MonoBehaviour
             slots[4].GetComponent<Slot>().IsEquipped = false;
             slots[0].GetComponent<Slot>().IsEquipped = false;
 
-            for (int i = 7; i < slots.Length; i++)
+            for (int i = 0; i < slots.Length; i++)
             {
-                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+                if (i != 5) slots[i].GetComponent<Image>().color = Color.white;
             }
         }
         if (Input.GetKeyDown(KeyCode.Alpha7))
         {
-            slots[6].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+            slots[6].GetComponent<Image>().color = new Color32(200, 200, 200, 255);
 
             slots[7].GetComponent<Slot>().IsEquipped = false;
             slots[6].GetComponent<Slot>().IsEquipped = true;
@@ -184,17 +179,14 @@ public class Inventory : MonoBehaviour
             slots[4].GetComponent<Slot>().IsEquipped = false;
             slots[0].GetComponent<Slot>().IsEquipped = false;
 
-            // Same start index as the Alpha6 branch, so with eight slots only slots[7] is reset
-            // here.
-            for (int i = 7; i < slots.Length; i++)
+            for (int i = 0; i < slots.Length; i++)
             {
-                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+                if (i != 6) slots[i].GetComponent<Image>().color = Color.white;
             }
         }
         if (Input.GetKeyDown(KeyCode.Alpha8))
         {
-            // This highlights slots[5] while the equipped flag below goes to slots[7].
-            slots[5].GetComponent<Image>().color = new Color(200f, 200f, 200f);
+            slots[7].GetComponent<Image>().color = new Color32(200, 200, 200, 255);
 
             slots[7].GetComponent<Slot>().IsEquipped = true;
             slots[6].GetComponent<Slot>().IsEquipped = false;
@@ -205,9 +197,9 @@ public class Inventory : MonoBehaviour
             slots[4].GetComponent<Slot>().IsEquipped = false;
             slots[0].GetComponent<Slot>().IsEquipped = false;
 
-            for (int i = 7; i < slots.Length; i++)
+            for (int i = 0; i < slots.Length; i++)
             {
-                slots[i].GetComponent<Image>().color = new Color(255f, 255f, 255f);
+                if (i != 7) slots[i].GetComponent<Image>().color = Color.white;
             }
         }
         #endregion

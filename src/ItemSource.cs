@@ -114,9 +114,9 @@ public class ItemSource : MonoBehaviour
         {
             for (int i = 0; i < ChanceDrops.Length; i++)
             {
-                // An item drops only when the roll exceeds ChanceToDrop, so 0.8 gives about a 20
+                // An item drops when the roll is under ChanceToDrop, so 0.8 gives about an 80
                 // percent drop rate for each item.
-                if (Random.value > ChanceToDrop)
+                if (Random.value < ChanceToDrop)
                 {
                     GameObject obj = Instantiate(ChanceDrops[i], new Vector3(transform.position.x, transform.position.y + 2, transform.position.z), transform.rotation);
                     obj.GetComponent<Rigidbody>().AddTorque(Random.insideUnitSphere * 5);

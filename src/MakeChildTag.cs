@@ -1,14 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// Start and Update are empty, so the component has no runtime effect.
+/// Gives each of its children its own tag on Start.
 /// </summary>
 public class MakeChildTag : MonoBehaviour
 {
     // Start is called before the first frame update
     void Start()
     {
-        
+        foreach (Transform child in transform)
+        {
+            child.tag = tag;
+        }
     }
 
     // Update is called once per frame

@@ -62,13 +62,12 @@ public class OreScatterer : MonoBehaviour
             TitanDistrib = TitanDistributions[3];
             ExplodiumDistrib = ExplodiumDistribs[3];
         }
-        // Explodium has no entry for this tier, so its last value stays in use and
-        // ExplodiumDistribs needs only four elements.
         if (Size == 1500)
         {
             IronDistrib = IronDistributions[4];
             CoalDistrib = CoalDistributions[4];
             TitanDistrib = TitanDistributions[4];
+            ExplodiumDistrib = ExplodiumDistribs[4];
         }
 
         SM.ScatterObjects(Titan, TitanDistrib, false, false);

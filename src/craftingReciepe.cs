@@ -31,6 +31,7 @@ public class craftingReciepe : MonoBehaviour
                 }
             }
             if (minDist <= 3f) {
+                int[] before = (int[])inventory.amountPerSlot.Clone();
                 int slotIndex = 0;
                 // Each entry takes one unit from the first matching slot with stock, so duplicate
                 // entries such as {3,3} take two units.
@@ -51,14 +52,17 @@ public class craftingReciepe : MonoBehaviour
                         slotIndex++;
                     }
                 }
-                // Units are removed as entries match, so an incomplete recipe still spends what it
-                // found before this check fails.
+                // Units are removed as entries match, so an incomplete recipe puts them back.
                 if (slotIndex == Reciepe.Length) {
                     Complete();
+                }
+                else {
+                    before.CopyTo(inventory.amountPerSlot, 0);
                 }
             }
         }
         else {
+            int[] before = (int[])inventory.amountPerSlot.Clone();
             int slotIndex = 0;
             for (int i = 0; i < Reciepe.Length; i++) {
                 float item = Reciepe[i];
@@ -79,6 +83,9 @@ public class craftingReciepe : MonoBehaviour
             }
             if (slotIndex == Reciepe.Length) {
                 Complete();
+            }
+            else {
+                before.CopyTo(inventory.amountPerSlot, 0);
             }
         }
     }

@@ -28,7 +28,7 @@ public class playerHealth : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Format "#.0" shows 75.34 as "75.3" and 0.5 as ".5".
-        HP.text = currentHeath.ToString("#.0");
+        // Format "0.0" shows 75.34 as "75.3" and 0.5 as "0.5".
+        HP.text = currentHeath.ToString("0.0");
     }
 }
