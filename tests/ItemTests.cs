@@ -42,7 +42,7 @@ public class ItemTests
         Assert.Equal(0, inventory.contents[0]);
         Run("click Log", "wait 0.02");
         Assert.Equal((1, 1, "1"), (inventory.contents[0], inventory.amountPerSlot[0], inventory.SlotNums[0].text));
-        Assert.Equal(2, inventory.slots[0].transform.childCount);
+        Assert.Equal("LogIcon(Clone)", inventory.slots[0].transform.Cast<Transform>().Last().name);
         Run("click Stone", "click Log", "wait 0.02");
         Assert.Equal((1, 2, "2"), (inventory.contents[0], inventory.amountPerSlot[0], inventory.SlotNums[0].text));
         Assert.Equal((2, 1), (inventory.contents[1], inventory.amountPerSlot[1]));
@@ -93,6 +93,6 @@ public class ItemTests
         Assert.Null(Obj("Tree"));
         Run("wait 0.5");
         Assert.Equal(3f, PlayerStats.PlayerTreeDamage);
-        Assert.Equal(0, Obj("Hand").transform.childCount);
+        Assert.Empty(Obj("Hand").transform);
     }
 }

@@ -25,7 +25,7 @@ public class PlanetTests
         Assert.Equal(new[] { 8, 10, 4, 2 }, new[] { "Iron", "Coal", "Titan", "Explodium" }.Select(n => Named(n).Length));
 
         Run("call Decider Decider Clear", "wait 0.02");
-        Assert.Equal(0, mg.ScatterParent.childCount);
+        Assert.Empty(mg.ScatterParent);
         Run("set Decider Decider planetType Rocky", "set Decider Decider Size 1500", "call Decider Decider Decide");
         scatter = mg.ScatterParent.Cast<Transform>().ToArray();
         Assert.Equal(1501 * 1501, mg.GetComponent<MeshFilter>().mesh.vertices.Length);

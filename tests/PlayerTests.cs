@@ -14,17 +14,17 @@ public class PlayerTests
         var control = Get<AnimControl>("Player");
         Run("axis Vertical 1", "wait 0.4");
         Assert.InRange(player.position.z, 1.8f, 2.2f);
-        Assert.True(anim.GetBool("IsRunning"));
-        Assert.False(anim.GetBool("IsFalling"));
+        Assert.True(anim.bools["IsRunning"]);
+        Assert.False(anim.bools["IsFalling"]);
         Run("axis Vertical 0", "axis Horizontal 1", "wait 0.1");
-        Assert.True(anim.GetBool("IsRunning"));
+        Assert.True(anim.bools["IsRunning"]);
         Run("axis Horizontal 0", "wait 0.1");
-        Assert.False(anim.GetBool("IsRunning"));
+        Assert.False(anim.bools["IsRunning"]);
 
         Run("set Player Transform position 0,8,0", "wait 0.1");
-        Assert.True(anim.GetBool("IsFalling"));
+        Assert.True(anim.bools["IsFalling"]);
         Run("wait 2");
-        Assert.False(anim.GetBool("IsFalling"));
+        Assert.False(anim.bools["IsFalling"]);
         Assert.InRange(player.position.y, 0.99f, 1.01f);
 
         Run("click Ground");

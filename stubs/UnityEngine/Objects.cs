@@ -17,7 +17,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => o is not null && !o.destroyed;
         public override string ToString() => name;
 
-        public static GameObject Instantiate(GameObject original) => GameObject.Clone(original, null);
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
             GameObject clone = GameObject.Clone(original, null);
@@ -103,9 +102,9 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public T GetComponentInChildren<T>() =>
-            GetComponent<T>() is T c && c != null ? c : transform.children.Select(t => t.gameObject.GetComponentInChildren<T>()).FirstOrDefault(x => x != null);
+            GetComponent<T>() is T c ? c : transform.children.Select(t => t.gameObject.GetComponentInChildren<T>()).FirstOrDefault(x => x != null);
         public T GetComponentInParent<T>() =>
-            GetComponent<T>() is T c && c != null ? c : transform.parent ? transform.parent.gameObject.GetComponentInParent<T>() : default;
+            GetComponent<T>() is T c ? c : transform.parent ? transform.parent.gameObject.GetComponentInParent<T>() : default;
 
         public static GameObject Find(string name) => Engine.objects.FirstOrDefault(g => g && g.name == name && g.activeInHierarchy);
         public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
@@ -205,7 +204,6 @@ namespace UnityEngine
         // Degrees about the object's own axes.
         public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers.x, eulers.y, eulers.z);
 
-        public int childCount => children.Count;
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 }

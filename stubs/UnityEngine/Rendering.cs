@@ -40,7 +40,6 @@ namespace UnityEngine
         [NonSerialized] public Dictionary<string, bool> bools = new Dictionary<string, bool>();
         [NonSerialized] public HashSet<string> triggers = new HashSet<string>();
         public void SetBool(string name, bool value) => bools[name] = value;
-        public bool GetBool(string name) => bools.GetValueOrDefault(name);
         public void SetTrigger(string name) => triggers.Add(name);
     }
 }
