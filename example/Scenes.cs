@@ -23,8 +23,6 @@ public static class Scenes
         return g;
     }
 
-    static T Add<T>(GameObject g) where T : Component => g.AddComponent<T>();
-
     static void Box(GameObject g, Vector3 size, Vector3 center = default, bool trigger = false)
     {
         var box = g.AddComponent<BoxCollider>();
@@ -37,11 +35,11 @@ public static class Scenes
 
     static void MainMenu()
     {
-        var menu = Add<MenuButtons>(Make("Menu", Vector3.zero));
+        var menu = Make("Menu", Vector3.zero).AddComponent<MenuButtons>();
         menu.MainOBS = Make("Main", Vector3.zero);
         menu.LevelSelectOBS = Make("LevelSelect", Vector3.zero);
         menu.SettingsObs = Make("Settings", Vector3.zero);
-        menu.animator = Add<Animator>(Make("Fader", Vector3.zero));
+        menu.animator = Make("Fader", Vector3.zero).AddComponent<Animator>();
         menu.WaitUntilOut = 0.5f;
     }
 
@@ -49,23 +47,23 @@ public static class Scenes
     static GameObject Prefab(string name, Vector3 size, bool body = false)
     {
         var g = new GameObject(name);
-        Add<MeshRenderer>(g);
+        g.AddComponent<MeshRenderer>();
         Box(g, size, new Vector3(0, size.y / 2, 0));
-        if (body) Add<Rigidbody>(g);
+        if (body) g.AddComponent<Rigidbody>();
         return g.AsPrefab();
     }
 
     static GameObject Icon(string name)
     {
         var g = new GameObject(name);
-        Add<Image>(g);
+        g.AddComponent<Image>();
         return g.AsPrefab();
     }
 
     static GameObject Pickup(string name, int id, GameObject icon, int stackLimit)
     {
         var g = Prefab(name, Vector3.one * 0.5f, true);
-        var pickup = Add<ResourcePickup>(g);
+        var pickup = g.AddComponent<ResourcePickup>();
         pickup.ItemID = id;
         pickup.ItemButton = icon;
         pickup.StackLimit = stackLimit;
@@ -75,7 +73,7 @@ public static class Scenes
     static GameObject Source(string name, Vector3 size, float health, bool tree, GameObject hit, GameObject drop, int drops)
     {
         var g = Prefab(name, size);
-        var source = Add<ItemSource>(g);
+        var source = g.AddComponent<ItemSource>();
         source.health = health;
         source.TakeTreeDamage = tree;
         source.TakeRockDamage = !tree;
@@ -100,7 +98,7 @@ public static class Scenes
         GameObject hit = new GameObject("HitEffect").AsPrefab();
         GameObject log = Pickup("Log", 1, Icon("LogIcon"), 10), stone = Pickup("Stone", 2, Icon("StoneIcon"), 10);
         GameObject axeIcon = Icon("AxeIcon");
-        var weapon = Add<Weapon>(axeIcon);
+        var weapon = axeIcon.AddComponent<Weapon>();
         weapon.Axe = new GameObject("AxeModel").AsPrefab();
         weapon.damage = 9;
         weapon.DoTreeDam = true;
@@ -111,39 +109,39 @@ public static class Scenes
         // The ground and the player.
         Box(Make("Ground", new Vector3(0, -0.5f, 0)), new Vector3(20, 1, 20));
         GameObject player = Make("Player", new Vector3(0, 1, 0), null, "Player");
-        Add<Rigidbody>(player);
+        player.AddComponent<Rigidbody>();
         Box(player, new Vector3(1, 2, 1));
-        Add<FirstPersonMovement>(player);
-        Add<GroundCheck>(Make("GroundCheck", new Vector3(0, -0.9f, 0), player.transform));
-        Add<Animator>(Make("Model", Vector3.zero, player.transform));
+        player.AddComponent<FirstPersonMovement>();
+        Make("GroundCheck", new Vector3(0, -0.9f, 0), player.transform).AddComponent<GroundCheck>();
+        Make("Model", Vector3.zero, player.transform).AddComponent<Animator>();
         Make("Hand", new Vector3(0.4f, 0.6f, 0.5f), player.transform, "Hand");
 
-        var health = Add<playerHealth>(player);
+        var health = player.AddComponent<playerHealth>();
         health.MaxHealth = 100;
-        health.HP = Add<Text>(Make("HP", Vector3.zero));
-        var anim = Add<AnimControl>(player);
-        anim.slider = Add<Slider>(Make("AttackSlider", Vector3.zero));
-        var inventory = Add<Inventory>(player);
+        health.HP = Make("HP", Vector3.zero).AddComponent<Text>();
+        var anim = player.AddComponent<AnimControl>();
+        anim.slider = Make("AttackSlider", Vector3.zero).AddComponent<Slider>();
+        var inventory = player.AddComponent<Inventory>();
         GameObject hotbar = Make("Hotbar", Vector3.zero);
         inventory.slots = new GameObject[8];
         for (int i = 0; i < 8; i++)
         {
             inventory.slots[i] = Make("Slot" + (i + 1), new Vector3(i * 60, 0, 0), hotbar.transform);
-            Add<Image>(inventory.slots[i]);
-            Add<Slot>(inventory.slots[i]);
-            Add<Text>(Make("Count", Vector3.zero, inventory.slots[i].transform));
+            inventory.slots[i].AddComponent<Image>();
+            inventory.slots[i].AddComponent<Slot>();
+            Make("Count", Vector3.zero, inventory.slots[i].transform).AddComponent<Text>();
         }
 
         // The planet: its terrain sits well below the player's ground.
         GameObject planet = Make("Planet", new Vector3(0, -40, 0));
-        Add<MeshFilter>(planet);
-        Add<MeshRenderer>(planet);
-        var mg = Add<MeshGenerator>(planet);
+        planet.AddComponent<MeshFilter>();
+        planet.AddComponent<MeshRenderer>();
+        var mg = planet.AddComponent<MeshGenerator>();
         mg.Water = Make("Water", new Vector3(0, 5, 0), planet.transform, "WaterPlane");
         Box(mg.Water, new Vector3(4000, 20, 4000), new Vector3(0, -10, 0), true);
-        Add<WaterTrigger>(mg.Water);
+        mg.Water.AddComponent<WaterTrigger>();
         var goodWater = new Material("GoodWater");
-        Add<MeshRenderer>(mg.Water).material = goodWater;
+        mg.Water.AddComponent<MeshRenderer>().material = goodWater;
         mg.HasWater = true;
         mg.WaterLevel = 5;
         mg.ScatterParent = Make("Scatter", Vector3.zero, planet.transform).transform;
@@ -154,7 +152,7 @@ public static class Scenes
         mg.UnderwaterPlant = Prefab("UnderwaterPlant", Vector3.one);
 
         GameObject deciderObject = Make("Decider", Vector3.zero);
-        var decider = Add<Decider>(deciderObject);
+        var decider = deciderObject.AddComponent<Decider>();
         decider.MG = mg;
         decider.Size = 250;
         decider.TreeAmounts = new[] { 20, 40, 60, 80, 120 };
@@ -170,9 +168,9 @@ public static class Scenes
         decider.NoAtmos = Materials("Stars", "Void");
         GameObject sun = Make("Sun", Vector3.zero);
         sun.transform.localRotation = Quaternion.Euler(50, -30, 0);
-        decider.DN = Add<DayNight>(sun);
-        Add<ScatterManager>(deciderObject);
-        var ores = Add<OreScatterer>(deciderObject);
+        decider.DN = sun.AddComponent<DayNight>();
+        deciderObject.AddComponent<ScatterManager>();
+        var ores = deciderObject.AddComponent<OreScatterer>();
         ores.Titan = Prefab("Titan", Vector3.one);
         ores.Coal = Prefab("Coal", Vector3.one);
         ores.Iron = Prefab("Iron", Vector3.one);
@@ -190,7 +188,7 @@ public static class Scenes
         Place(stone, "Stone", new Vector3(1.5f, 0, -1));
         Place(stone, "Stone", new Vector3(-1.5f, 0, -1));
         Box(Make("CraftingStation", new Vector3(2, 0, -2), null, "CraftingStation"), Vector3.one, new Vector3(0, 0.5f, 0));
-        var recipe = Add<craftingReciepe>(Make("AxeRecipe", Vector3.zero));
+        var recipe = Make("AxeRecipe", Vector3.zero).AddComponent<craftingReciepe>();
         recipe.Reciepe = new[] { 1, 2 };
         recipe.result = axe;
         recipe.NeedCraftingPlace = true;
@@ -198,41 +196,41 @@ public static class Scenes
 
         GameObject crate = Make("Crate", new Vector3(12, -33, 0));
         Box(crate, Vector3.one);
-        Add<Rigidbody>(crate);
-        Add<Floater>(crate);
+        crate.AddComponent<Rigidbody>();
+        crate.AddComponent<Floater>();
         GameObject ladder = Make("Ladder", new Vector3(-3, 0, -3));
         Box(ladder, new Vector3(1, 4, 0.5f), new Vector3(0, 2, 0));
-        Add<Ladder>(ladder);
+        ladder.AddComponent<Ladder>();
 
         GameObject console = Make("Console", new Vector3(0, 0, 2.5f));
         Box(console, Vector3.one, new Vector3(0, 0.5f, 0));
-        var button = Add<MultiPurposeButton>(console);
+        var button = console.AddComponent<MultiPurposeButton>();
         button.Interactible = true;
         button.TheEvent.AddListener(decider.Decide);
         button.PlayAnim = true;
-        button.anims = new[] { Add<Animator>(console) };
+        button.anims = new[] { console.AddComponent<Animator>() };
         button.triggers = new[] { "Press" };
 
-        var pause = Add<OpenMenu>(Make("PauseMenu", Vector3.zero));
+        var pause = Make("PauseMenu", Vector3.zero).AddComponent<OpenMenu>();
         pause.Menu = Make("PausePanel", Vector3.zero);
         pause.Button = KeyCode.Escape;
-        var craft = Add<OpenMenu>(Make("CraftMenu", Vector3.zero));
+        var craft = Make("CraftMenu", Vector3.zero).AddComponent<OpenMenu>();
         craft.Menu = Make("CraftPanel", Vector3.zero);
         craft.Button = KeyCode.Tab;
 
-        var settings = Add<LoadWaterSettings>(Make("WaterSettings", Vector3.zero));
-        settings.PP = Add<PostProcessVolume>(settings.gameObject);
+        var settings = Make("WaterSettings", Vector3.zero).AddComponent<LoadWaterSettings>();
+        settings.PP = settings.gameObject.AddComponent<PostProcessVolume>();
         settings.GoodWater = goodWater;
         settings.BadWater = new Material("BadWater");
 
-        Add<Destroyable>(Make("Barrel", new Vector3(-4, 0.5f, 4)));
-        Add<SimpleRotate>(Make("Spinner", new Vector3(5, 1, 5))).speed = new Vector3(0, 90, 0);
+        Make("Barrel", new Vector3(-4, 0.5f, 4)).AddComponent<Destroyable>();
+        Make("Spinner", new Vector3(5, 1, 5)).AddComponent<SimpleRotate>().speed = new Vector3(0, 90, 0);
         GameObject snow = Make("Snowman", new Vector3(-5, 1, 5));
-        Add<MeshRenderer>(snow).material = new Material("Snow");
-        Add<U10PS_SnowOverTime>(snow);
+        snow.AddComponent<MeshRenderer>().material = new Material("Snow");
+        snow.AddComponent<U10PS_SnowOverTime>();
         GameObject group = Make("Bushes", new Vector3(6, 0, -6), null, "Harvestable");
         Make("Bush1", Vector3.zero, group.transform);
         Make("Bush2", Vector3.right, group.transform);
-        Add<MakeChildTag>(group);
+        group.AddComponent<MakeChildTag>();
     }
 }

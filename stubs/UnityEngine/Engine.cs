@@ -32,11 +32,11 @@ namespace UnityEngine
             {
                 coroutines.Remove(c);
                 if (!c.owner || !c.owner.gameObject.activeInHierarchy) continue;
-                if (Time.time + 1e-5f >= c.at) Resume(c.owner, c.routine);
+                if (Due(c.at)) Resume(c.owner, c.routine);
                 else coroutines.Add(c);
             }
             foreach (var d in destroys.ToList())
-                if (Time.time + 1e-5f >= d.at)
+                if (Due(d.at))
                 {
                     destroys.Remove(d);
                     Destroy(d.obj);
@@ -73,6 +73,7 @@ namespace UnityEngine
             g.transform.parent = null;
         }
 
+        static bool Due(float at) => Time.time + 1e-5f >= at;
         static MonoBehaviour[] Live() => behaviours.ToArray();
         static bool Alive(Behaviour b) => b && b.enabled && b.gameObject.activeInHierarchy;
         static void Each(string message)

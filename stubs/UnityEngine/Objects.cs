@@ -135,7 +135,7 @@ namespace UnityEngine
         {
             var map = new Dictionary<Object, Object>();
             GameObject copy = Copy(original, parent, original.name + "(Clone)", map);
-            foreach (var (from, to) in map.ToList())
+            foreach (var (from, to) in map)
                 if (from is Component && from is not Transform)
                     foreach (FieldInfo f in Serialized(from.GetType()))
                     {

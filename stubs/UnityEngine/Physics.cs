@@ -63,17 +63,20 @@ namespace UnityEngine
                 BoxCollider own = rb.GetComponent<BoxCollider>();
                 // A falling body comes to rest on top of a solid box it was above.
                 if (own && !own.isTrigger)
+                {
+                    float bottom = own.Bounds(from).min.y;
                     foreach (BoxCollider other in boxes)
                     {
                         if (other.gameObject == rb.gameObject || other.isTrigger) continue;
                         var a = own.Bounds(to);
                         var b = other.Bounds(other.transform.position);
-                        if (Overlap(a, b, -0.001f) && own.Bounds(from).min.y >= b.max.y - 0.01f)
+                        if (Overlap(a, b, -0.001f) && bottom >= b.max.y - 0.01f)
                         {
                             to.y += b.max.y - a.min.y;
                             rb.velocity.y = Math.Max(rb.velocity.y, 0);
                         }
                     }
+                }
                 rb.transform.position = to;
                 if (rb.angularVelocity.magnitude > 0) rb.transform.Rotate(rb.angularVelocity * (180f / MathF.PI) * Time.deltaTime);
             }
