@@ -78,10 +78,11 @@ public class Decider : MonoBehaviour
     }
 
     /// <summary>
-    /// The attribute flags are only ever set to true here; Clear resets them between planets.
+    /// The attribute flags and tides start cleared here, so none carry over from the last planet.
     /// </summary>
     public void Decide()
     {
+        IsPlanet = HasAtmos = HasWater = IsBreathable = IsInhabited = MG.IsUsingTides = false;
         if (planetType == PlanetTypes.Lush || planetType == PlanetTypes.Exotic || planetType == PlanetTypes.Radiated) {
             HasWater = true;
             WaterLevel = Random.Range(WaterLevelRange.x, WaterLevelRange.y);

@@ -24,14 +24,16 @@ public class PlanetTests
         Assert.All(Named("UnderwaterPlant"), t => Assert.True(t.localPosition.y < mg.WaterLevel));
         Assert.Equal(new[] { 8, 10, 4, 2 }, new[] { "Iron", "Coal", "Titan", "Explodium" }.Select(n => Named(n).Length));
 
-        Run("call Decider Decider Clear", "wait 0.02");
-        Assert.Empty(mg.ScatterParent);
+        // A Rocky planet rolled straight after the Lush one keeps none of its water or atmosphere.
         Run("set Decider Decider planetType Rocky", "set Decider Decider Size 1500", "call Decider Decider Decide");
-        scatter = mg.ScatterParent.Cast<Transform>().ToArray();
-        Assert.Equal(1501 * 1501, mg.GetComponent<MeshFilter>().mesh.vertices.Length);
         Assert.False(mg.Water.activeSelf);
         Assert.False(mg.IsUsingTides);
         Assert.Contains(RenderSettings.skybox, decider.NoAtmos);
+        Run("call Decider Decider Clear", "wait 0.02");
+        Assert.Empty(mg.ScatterParent);
+        Run("set Decider Decider Size 1500", "call Decider Decider Decide");
+        scatter = mg.ScatterParent.Cast<Transform>().ToArray();
+        Assert.Equal(1501 * 1501, mg.GetComponent<MeshFilter>().mesh.vertices.Length);
         Assert.Equal(new[] { 120, 18, 60, 90, 0 }, new[] { "Tree", "SpecialTree", "Rock", "Shrub", "UnderwaterPlant" }.Select(n => Named(n).Length));
         Assert.Equal(new[] { 48, 60, 24, 12 }, new[] { "Iron", "Coal", "Titan", "Explodium" }.Select(n => Named(n).Length));
     }
