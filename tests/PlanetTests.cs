@@ -25,7 +25,7 @@ public class PlanetTests
         Assert.Equal(new[] { 8, 10, 4, 2 }, new[] { "Iron", "Coal", "Titan", "Explodium" }.Select(n => Named(n).Length));
 
         // A Rocky planet rolled straight after the Lush one keeps none of its water or atmosphere.
-        Run("set Decider Decider planetType Rocky", "set Decider Decider Size 1500", "call Decider Decider Decide");
+        Run("set Decider Decider planetType Rocky", "call Decider Decider Decide");
         Assert.False(mg.Water.activeSelf);
         Assert.False(mg.IsUsingTides);
         Assert.Contains(RenderSettings.skybox, decider.NoAtmos);
