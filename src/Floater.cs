@@ -14,14 +14,14 @@ public class Floater : MonoBehaviour
 
 
     MeshGenerator mg;
-    bool DO;
+    bool hasWater;
     float forceFactor;
     Vector3 floatForce;
 
     void Start()
     {
         mg = FindObjectOfType<MeshGenerator>();
-        DO = mg.HasWater;
+        hasWater = mg.HasWater;
     }
 
     void FixedUpdate()
@@ -33,7 +33,7 @@ public class Floater : MonoBehaviour
         // water.
         forceFactor = 1f - ((transform.position.y - waterLevel) / floatThreshold);
 
-        if (DO && forceFactor > 0f)
+        if (hasWater && forceFactor > 0f)
         {
             // Subtracting velocity times density damps the bobbing: rising at 4 units per second
             // removes 0.5 from the factor.

@@ -13,14 +13,14 @@ public class LoadWaterSettings : MonoBehaviour
         if (!Application.isEditor)
         {
             Screen.SetResolution(1920, 1080, Screen.fullScreen);
-            GameObject[] PP1 = GameObject.FindGameObjectsWithTag("WaterPlane");
+            GameObject[] waterPlanes = GameObject.FindGameObjectsWithTag("WaterPlane");
             // A value of 1 swaps every tagged water plane to the cheaper material.
             if (PlayerPrefs.GetInt("WaterPref", 0) == 1)
             {
                 
-                for (int i = 0; i < PP1.Length; i++)
+                for (int i = 0; i < waterPlanes.Length; i++)
                 {
-                    PP1[i].GetComponent<Renderer>().material = BadWater;
+                    waterPlanes[i].GetComponent<Renderer>().material = BadWater;
                 }
             }
             // Any nonzero value turns post-processing on.

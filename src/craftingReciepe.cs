@@ -20,19 +20,19 @@ public class craftingReciepe : MonoBehaviour
 
     public void Craft() {
         if (NeedCraftingPlace) {
-            GameObject[] ts = GameObject.FindGameObjectsWithTag(reqTag);
+            GameObject[] stations = GameObject.FindGameObjectsWithTag(reqTag);
             // Stations 1000 or more units away never count, and with none tagged nothing is
             // crafted.
             float minDist = 1000f;
-            foreach (GameObject item in ts) {
-                float dist = Vector3.Distance(player.position, item.transform.position);
+            foreach (GameObject station in stations) {
+                float dist = Vector3.Distance(player.position, station.transform.position);
                 if (dist < minDist) {
                     minDist = dist;
                 }
             }
             if (minDist <= 3f) {
                 int[] before = (int[])inventory.amountPerSlot.Clone();
-                int slotIndex = 0;
+                int itemsFound = 0;
                 // Each entry takes one unit from the first matching slot with stock, so duplicate
                 // entries such as {3,3} take two units.
                 for (int i = 0; i < Reciepe.Length; i++) {
@@ -49,11 +49,11 @@ public class craftingReciepe : MonoBehaviour
                         }
                     }
                     if (gotItem) {
-                        slotIndex++;
+                        itemsFound++;
                     }
                 }
                 // Units are removed as entries match, so an incomplete recipe puts them back.
-                if (slotIndex == Reciepe.Length) {
+                if (itemsFound == Reciepe.Length) {
                     Complete();
                 }
                 else {
@@ -63,7 +63,7 @@ public class craftingReciepe : MonoBehaviour
         }
         else {
             int[] before = (int[])inventory.amountPerSlot.Clone();
-            int slotIndex = 0;
+            int itemsFound = 0;
             for (int i = 0; i < Reciepe.Length; i++) {
                 float item = Reciepe[i];
                 bool gotItem = false;
@@ -78,10 +78,10 @@ public class craftingReciepe : MonoBehaviour
                     }
                 }
                 if (gotItem) {
-                    slotIndex++;
+                    itemsFound++;
                 }
             }
-            if (slotIndex == Reciepe.Length) {
+            if (itemsFound == Reciepe.Length) {
                 Complete();
             }
             else {

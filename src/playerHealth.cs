@@ -3,21 +3,21 @@ using UnityEngine.UI;
 
 public class playerHealth : MonoBehaviour
 {
-    float currentHeath;
+    float currentHealth;
     public float MaxHealth;
     Animator Anim;
     public Text HP;
     // Start is called before the first frame update
     void Start()
     {
-        currentHeath = MaxHealth;
+        currentHealth = MaxHealth;
         Anim = GetComponentInChildren<Animator>();
     }
 
    public void TakeDamage(float amount) {
-        currentHeath -= amount;
+        currentHealth -= amount;
         // Further hits at zero or below trigger Die again.
-        if (currentHeath <= 0) {
+        if (currentHealth <= 0) {
             Die();
         }
     }
@@ -29,6 +29,6 @@ public class playerHealth : MonoBehaviour
     void Update()
     {
         // Format "0.0" shows 75.34 as "75.3" and 0.5 as "0.5".
-        HP.text = currentHeath.ToString("0.0");
+        HP.text = currentHealth.ToString("0.0");
     }
 }
