@@ -51,11 +51,11 @@ public class Weapon : MonoBehaviour
         if (DoEnemyDam) {
             PlayerStats.PlayerEnemyDamage = damage;
         }
-        GameObject inst = Instantiate(Axe, hand.transform.localPosition, hand.localRotation);
+        GameObject inst = Instantiate(Axe, hand.localPosition, hand.localRotation);
         inst.transform.parent = hand;
         inst.transform.localPosition = Vector3.zero;
         inst.transform.localRotation = Quaternion.identity;
-        inst.transform.localScale = hand.transform.localScale;
+        inst.transform.localScale = hand.localScale;
         // The spawned axe lasts 0.5 s, the same span as the boosted damage.
         Destroy(inst, .5f);
         StartCoroutine(Wait());

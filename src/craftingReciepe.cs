@@ -36,7 +36,7 @@ public class craftingReciepe : MonoBehaviour
                 // Each entry takes one unit from the first matching slot with stock, so duplicate
                 // entries such as {3,3} take two units.
                 for (int i = 0; i < Reciepe.Length; i++) {
-                    float item = Reciepe[i];
+                    int item = Reciepe[i];
                     bool gotItem = false;
                     for (int j = 0; j < inventory.contents.Length; j++) {
                         if (inventory.contents[j] == item) {
@@ -65,7 +65,7 @@ public class craftingReciepe : MonoBehaviour
             int[] before = (int[])inventory.amountPerSlot.Clone();
             int itemsFound = 0;
             for (int i = 0; i < Reciepe.Length; i++) {
-                float item = Reciepe[i];
+                int item = Reciepe[i];
                 bool gotItem = false;
                 for (int j = 0; j < inventory.contents.Length; j++) {
                     if (inventory.contents[j] == item) {
@@ -91,7 +91,7 @@ public class craftingReciepe : MonoBehaviour
     }
     public void Complete() {
         // This is one unit ahead plus one up, so a player at the origin facing +Z gives (0, 1, 1).
-        Vector3 spot = player.position + player.forward + new Vector3(0, 1, 0);
+        Vector3 spot = player.position + player.forward + Vector3.up;
         Instantiate(result, spot, Quaternion.identity);
     }
 }
